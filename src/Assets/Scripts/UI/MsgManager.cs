@@ -1,0 +1,124 @@
+using UnityEngine;
+using System;
+
+public class MsgManager : MonoBehaviour {
+
+
+
+    string messageString;
+    bool dataReceived;
+    public static string OpponentCountryCode;
+    void OnEnable()
+    {
+        GPGMultiplayerManager.onRoomConnectedEvent += onRoomConnectedEvent;
+        GPGMultiplayerManager.onRealTimeMessageReceivedEvent += HandleonRealTimeMessageReceivedEvent;
+        GPGMultiplayerManager.onDisconnectedFromRoomEvent += RoomDisconnected;
+        GPGMultiplayerManager.onPeerDisconnectedEvent += HandleonPeerDisconnectedEvent;
+    }
+
+    void OnDisable()
+    {
+        GPGMultiplayerManager.onRoomConnectedEvent -= onRoomConnectedEvent;
+        GPGMultiplayerManager.onRealTimeMessageReceivedEvent -= HandleonRealTimeMessageReceivedEvent;
+        GPGMultiplayerManager.onDisconnectedFromRoomEvent -= RoomDisconnected;
+        GPGMultiplayerManager.onPeerDisconnectedEvent -= HandleonPeerDisconnectedEvent;
+    }
+
+    private void HandleonPeerDisconnectedEvent(string obj)
+    {
+        GameNavigation.obj.ShowConnectingMultiplayer();
+        GameNavigation.obj.SetStatusMessage("User disconnected..\nPlease Try Again");
+        Invoke("GetBack", 1);
+    }
+
+    void onRoomConnectedEvent(GPGRoom room, GPGRoomUpdateStatus status)
+    {
+        Debug.Log("On room connected");
+        GameNavigation.obj.SetStatusMessage("Connection successful..");
+
+        Game.obj.CreateSenderCode();
+
+        GPGMultiplayerUI.mee.SendInMessage("$$"+CountryDetection.Instance.countryCode);
+
+        // send rank int
+
+        Game.obj.SendRank();
+    }
+
+    void HandleonRealTimeMessageReceivedEvent(string _lastReceivedMessage, byte[] message)
+    {
+        messageString = System.Text.Encoding.UTF8.GetString(message);
+        _lastReceivedMessage = string.Format(messageString, new object[] { });
+       
+        Debug.Log("Bribevia message received "+messageString);
+        dataReceived = true;
+    }
+
+    void RoomDisconnected()
+    {
+
+    }
+
+    void GetBack()
+    {
+        Application.LoadLevel("MultiMenu");
+    }
+
+    void Update()
+    {
+        if (dataReceived)
+        {
+            dataReceived = false;
+            gotMsg(messageString);
+        }
+    }
+
+    void ShowTimerLoose()
+    {
+        GameNavigation.obj.ShowLoose();
+    }
+
+    public void gotMsg(string strr)
+    {
+        if (strr == "WON")
+        {
+            GameController.winstatus = "loose";
+            Game.obj.SetToLoose();
+            Invoke("ShowTimerLoose", 2);
+            GameNavigation.obj.ShowPlayerLooseTick();
+            GameController.pause = true;
+        }
+        else if (strr == "LOOSE")
+        {
+            Game.obj.SetToWin();
+        }
+        else if(strr.StartsWith("$$")){
+
+            OpponentCountryCode = strr.Substring(2);
+            
+            if(!string.IsNullOrEmpty(OpponentCountryCode)){
+                Game.obj.Flags [1].material.mainTexture = CountryDetection.Instance.LoadFlag(OpponentCountryCode);
+            }
+            
+            GameNavigation.obj.HideConnectingMultiplayer();
+            
+        }else if(strr.StartsWith("RANK")){
+            Debug.Log("opponent rank to parse");
+            GameController.opponentRanker = int.Parse(strr.Substring(5));
+
+            Debug.Log("opponent rank val : "+GameController.opponentRanker);
+            if(OppController.obj){
+                
+                OppController.obj.SetTarget();
+            }
+            
+
+        }else{
+            Game.firstcreatedcode = strr;
+                
+            GameNavigation.obj.HideConnectingMultiplayer();
+            Game.obj.UpdateMultiBoard(strr);
+        }
+    }
+
+}
