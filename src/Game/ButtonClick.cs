@@ -49,7 +49,7 @@ public class ButtonClick : MonoBehaviour {
 	  if(name== "noads")
 	               {
 					
-					GoogleIAB.purchaseProduct("YOUR_NOADS_PRODUCT_ID","payload that gets stored and returned");
+					GoogleIAB.purchaseProduct("com.daldalor.multiplayer2048.noads","payload that gets stored and returned");
 					onTimeclick = true;
 				
 				

@@ -27,5 +27,6 @@ public class ConfigsAnims : MonoBehaviour
 	}
 	void loadscenee()
 	{
+		Application.LoadLevel("Menu");
 	}
 }

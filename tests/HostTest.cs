@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The game keeps its state in statics: tests run one at a time, each from a fresh boot of the host,
+// with every static field set back to its start value (its type's initializer is run again).
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class HostTest : IDisposable {
+	readonly StringWriter output = new StringWriter();
+	readonly TextWriter console = Console.Out;
+
+	protected HostTest() {
+		foreach (var type in new[] { typeof(Game), typeof(Engine), typeof(Host) }.SelectMany(t => t.Assembly.GetTypes()))
+			if (!type.IsGenericTypeDefinition && !type.Name.Contains('<')) {
+				foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!field.IsLiteral && !field.IsInitOnly)
+						field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+				if (type.TypeInitializer != null)
+					unsafe { ((delegate*<void>)type.TypeInitializer.MethodHandle.GetFunctionPointer())(); }
+			}
+		UnityEngine.Random.seed = 1;
+		Console.SetOut(output);
+		Host.Boot();
+	}
+
+	// Runs the commands as typed at the host and returns what they printed.
+	protected string Run(params string[] commands) {
+		int start = output.GetStringBuilder().Length;
+		foreach (var command in commands) Host.Run(command);
+		return output.ToString().Substring(start);
+	}
+
+	protected static bool Visible(string name) => GameObject.Find(name);
+
+	public void Dispose() => Console.SetOut(console);
+}
