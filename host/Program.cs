@@ -8,7 +8,7 @@ using System.Text;
 using UnityEngine;
 
 public static class Host {
-	public const string Usage = "commands: click NAME | swipe up|down|left|right | wait SECONDS | load SCENE | show | quit";
+	public const string Usage = "commands: click NAME | swipe up|down|left|right | wait SECONDS | load SCENE | show | solve | quit";
 
 	static readonly Dictionary<string, Vector2> Directions = new Dictionary<string, Vector2> {
 		{ "up", new Vector2(0, 1) }, { "down", new Vector2(0, -1) }, { "left", new Vector2(-1, 0) }, { "right", new Vector2(1, 0) },
@@ -45,6 +45,9 @@ public static class Host {
 				break;
 			case "show":
 				Console.Write(Screen());
+				break;
+			case "solve" when Game.obj:
+				Game.obj.KI(Board());
 				break;
 			default:
 				Console.WriteLine(Usage);

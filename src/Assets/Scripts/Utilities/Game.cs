@@ -141,6 +141,8 @@ public class Game : MonoBehaviour
 
 		GameController.winstatus = string.Empty;
 
+		GameController.pause = false;
+
 		GameController.GetTotalPlays ();
 
 		runonce = false;
@@ -604,7 +606,6 @@ public class Game : MonoBehaviour
 				}
 
 				runonce=true;
-			}
 			
 			if(GameController.winstatus!="loose")
 			{
@@ -614,6 +615,7 @@ public class Game : MonoBehaviour
 				}
 				
 				Invoke("gameover",1);
+			}
 			}
 			
 			break;
