@@ -8,7 +8,7 @@ using System.Text;
 using UnityEngine;
 
 public static class Host {
-	public const string Usage = "commands: click NAME | swipe up|down|left|right | wait SECONDS | load SCENE | show | solve | quit";
+	public const string Usage = "commands: click NAME | swipe up|down|left|right | wait SECONDS | load SCENE | show | solve | join | recv TEXT | drop | quit";
 
 	static readonly Dictionary<string, Vector2> Directions = new Dictionary<string, Vector2> {
 		{ "up", new Vector2(0, 1) }, { "down", new Vector2(0, -1) }, { "left", new Vector2(-1, 0) }, { "right", new Vector2(1, 0) },
@@ -48,6 +48,15 @@ public static class Host {
 				break;
 			case "solve" when Game.obj:
 				Game.obj.KI(Board());
+				break;
+			case "join":
+				GPGMultiplayer.opponentJoins();
+				break;
+			case "recv" when arg != null:
+				GPGMultiplayer.opponentSends(arg);
+				break;
+			case "drop":
+				GPGMultiplayer.opponentLeaves();
 				break;
 			default:
 				Console.WriteLine(Usage);

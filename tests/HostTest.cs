@@ -34,6 +34,19 @@ public abstract class HostTest : IDisposable {
 		return output.ToString().Substring(start);
 	}
 
+	protected const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+	protected static int[,] Grid() => (int[,])typeof(Game).GetField("grid", Private).GetValue(Game.obj);
+
+	// Sets Game's board, given as rows (y) of columns (x).
+	protected static void SetGrid(params int[][] rows) {
+		var grid = Grid();
+		for (int y = 0; y < 4; y++)
+			for (int x = 0; x < 4; x++) grid[x, y] = rows[y][x];
+	}
+
+	protected static string Text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
+
 	protected static bool Visible(string name) => GameObject.Find(name);
 
 	public void Dispose() => Console.SetOut(console);

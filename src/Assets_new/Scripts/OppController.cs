@@ -42,73 +42,73 @@ public Material m_512;
 						ShowTargetRank(yourRank);				
 			GameController.Rank=yourRank;
 				}
-		if((yourRank==5 && GameController.opponentRanker==4) || (yourRank==4 && GameController.opponentRanker==5)){
+		else if((yourRank==5 && GameController.opponentRanker==4) || (yourRank==4 && GameController.opponentRanker==5)){
 			yourRank=5;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==5 && GameController.opponentRanker==3) || (yourRank==3 && GameController.opponentRanker==5)){
+		else if((yourRank==5 && GameController.opponentRanker==3) || (yourRank==3 && GameController.opponentRanker==5)){
 			yourRank=4;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==5 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==5)){
+		else if((yourRank==5 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==5)){
 			yourRank=3;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==5 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==5)){
+		else if((yourRank==5 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==5)){
 			yourRank=2;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
 		//----2nd
-		if((yourRank==4 && GameController.opponentRanker==4)){
+		else if((yourRank==4 && GameController.opponentRanker==4)){
 			yourRank=4;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==4 && GameController.opponentRanker==3) || (yourRank==3 && GameController.opponentRanker==4)){
+		else if((yourRank==4 && GameController.opponentRanker==3) || (yourRank==3 && GameController.opponentRanker==4)){
 			yourRank=3;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==4 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==4)){
+		else if((yourRank==4 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==4)){
 			yourRank=3;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==4 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==4)){
+		else if((yourRank==4 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==4)){
 			yourRank=2;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
 		//-----3rd
-		if((yourRank==3 && GameController.opponentRanker==3)){
+		else if((yourRank==3 && GameController.opponentRanker==3)){
 			yourRank=3;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==3 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==3)){
+		else if((yourRank==3 && GameController.opponentRanker==2) || (yourRank==2 && GameController.opponentRanker==3)){
 			yourRank=3;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
-		if((yourRank==3 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==3)){
+		else if((yourRank==3 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==3)){
 			yourRank=2;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
 		//------
 
-		if((yourRank==2 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==2)){
+		else if((yourRank==2 && GameController.opponentRanker==1) || (yourRank==1 && GameController.opponentRanker==2)){
 			yourRank=2;
 			ShowTargetRank(yourRank);
 			GameController.Rank=yourRank;
 		}
 
-		ShowTargetRank(yourRank);
 		GameController.Rank=yourRank;
+		ShowTargetRank(yourRank);
 	}
 	public void UpdateCells(int[] arr){
 		for (int i = 0; i < tiles.Length; i++) {
