@@ -28,7 +28,7 @@ public static class Host {
 	}
 
 	public static void Run(string line) {
-		var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+		var words = line.Split('#')[0].Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 		string command = words.Length > 0 ? words[0] : "", arg = words.Length > 1 ? words[1] : null;
 		switch (command) {
 			case "click" when arg != null:

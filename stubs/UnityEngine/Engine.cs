@@ -122,7 +122,7 @@ namespace UnityEngine {
 
 	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch {
 		public Vector2 position;
