@@ -61,10 +61,11 @@ public class MultiPlayerTests : HostTest {
 	[Fact]
 	public void OpponentsMessagesShowFlagTargetAndBoard() {
 		Run("click quickmatch", "join");
-		Assert.Contains("sound: bg_music_clip", Run("recv $$DE"));
+		GPGMultiplayer.opponentSends("$$DE");   // two messages within one frame
+		GPGMultiplayer.opponentSends("RANK_1");
+		Assert.Contains("sound: bg_music_clip", Run("wait 0.5"));
 		Assert.Equal("Flags/DE", GameObject.Find("OpponentFlag").renderer.material.mainTexture.name);
 		Assert.False(Visible("bluebg") || Visible("statusmessage"));
-		Run("recv RANK_1");
 		Assert.Equal(Game.GameTarget.T_1024, Game.obj.gameTarget);
 		Assert.True(Visible("tile_1024") && !Visible("tile_128"));
 		Run("recv 2_0_4_0_0_0_0_0_0_0_0_0_0_0_0_8_");

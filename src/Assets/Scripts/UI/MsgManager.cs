@@ -7,6 +7,7 @@ public class MsgManager : MonoBehaviour {
 
     string messageString;
     bool dataReceived;
+    System.Collections.Generic.Queue<string> messages = new System.Collections.Generic.Queue<string>();
     public static string OpponentCountryCode;
     void OnEnable()
     {
@@ -51,6 +52,7 @@ public class MsgManager : MonoBehaviour {
         _lastReceivedMessage = string.Format(messageString, new object[] { });
        
         Debug.Log("Bribevia message received "+messageString);
+        messages.Enqueue(messageString);
         dataReceived = true;
     }
 
@@ -69,7 +71,7 @@ public class MsgManager : MonoBehaviour {
         if (dataReceived)
         {
             dataReceived = false;
-            gotMsg(messageString);
+            while (messages.Count > 0) gotMsg(messages.Dequeue());
         }
     }
 
