@@ -36,7 +36,10 @@ public class MenuTests : HostTest {
 
 	[Fact]
 	public void NoAdsUnpaidKeepsTheButtonAndTheAds() {
-		Assert.Contains("not paid", Run("wait 4", "click noads"));
+		Run("wait 4", "load Menu", "load Menu");   // back at the menu twice: only its live controller answers
+		var unpaid = Run("click noads");
+		Assert.Contains("not paid", unpaid);
+		Assert.Single(unpaid.Split('\n'), line => line.StartsWith("queryInventorySucceededEvent"));
 		Assert.True(Visible("noads"));
 		Assert.False(PlayerPrefs.HasKey(gameConfigs.NoAdsDone));
 		Assert.Contains("ad: MENU page", Run("load Menu1"));

@@ -75,6 +75,7 @@ namespace UnityEngine {
 			if (o.destroyed) return;
 			objects.Remove(o);
 			if (o.activeInHierarchy) Send(o, "OnDisable");
+			Send(o, "OnDestroy");
 			o.destroyed = true;
 			invokes.RemoveAll(i => i.target.gameObject == o);
 		}

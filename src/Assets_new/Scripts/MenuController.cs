@@ -63,6 +63,13 @@ public class MenuController : MonoBehaviour {
 		checkLocks ();
 	}
 
+	void OnDestroy () {
+		GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+		GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+		GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+		GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+	}
+
 	void purchaseSucceededEvent( GooglePurchase purchase )
 	{
 		// Product lists! these id's must match what you have setup in the Google Play Developer Console
