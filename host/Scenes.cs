@@ -31,7 +31,7 @@ public static class Scenes {
 
 	public static void Register() {
 		Engine.scenes[First] = () => {
-			Add<ConfigsAnims>();
+			Add<ConfigAnims>();
 			Add<gameConfigs>();
 			Add<GPGMultiplayerUI>();
 		};

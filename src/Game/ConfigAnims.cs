@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ConfigsAnims : MonoBehaviour
+public class ConfigAnims : MonoBehaviour
 {
 	
 	public GameObject playlogo,igelogo;
