@@ -23,9 +23,9 @@ public class ConfigAnims : MonoBehaviour
 	{
 		playlogo.SetActive(false);
 		igelogo.SetActive(true);
-		Invoke("loadscenee",2.0f);
+		Invoke("loadscene",2.0f);
 	}
-	void loadscenee()
+	void loadscene()
 	{
 		Application.LoadLevel("Menu");
 	}

@@ -16,7 +16,7 @@ public class MenuController : MonoBehaviour {
 	public static MenuController obj;
 	bool onTimeclick;
 
-	void callingadd(){
+	void callingad(){
 		gameConfigs.mee.runActions (gameConfigs.MENU_page);
 		gameConfigs.mee.runActions (gameConfigs.INGAME_page);
 
@@ -33,7 +33,7 @@ public class MenuController : MonoBehaviour {
 			anim.enabled=false;
 			Invoke("After2Secs",2f);
 			GameController.FirstRun=false;
-			Invoke("callingadd",0);
+			Invoke("callingad",0);
 			Invoke("callingadlc",1.6f);
 		}else{
 		Invoke("callingadlc",2.1f);

@@ -152,7 +152,7 @@ public Material m_512;
 	}
 	public void ShowTargetRank(int no)
 	{
-		Game.obj.SetGameTargetsss ();
+		Game.obj.SetGameTarget ();
 		tile_128 .SetActive(false);
 		tile_256 .SetActive(false);
 		tile_512 .SetActive(false);

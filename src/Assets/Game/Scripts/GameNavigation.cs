@@ -120,7 +120,7 @@ public class GameNavigation : MonoBehaviour {
         scoretext.text = sco.ToString();
         title_2048.SetActive(true);
         scoretext.gameObject.SetActive(true);
-        Invoke("faillad",1.5f);
+        Invoke("failad",1.5f);
      
     }
     public void ShowLoose() {
@@ -136,9 +136,9 @@ public class GameNavigation : MonoBehaviour {
         tryagainbtn.SetActive(true);
         title_2048.SetActive(true);
         loose = true;
-        Invoke("faillad", 1.5f);
+        Invoke("failad", 1.5f);
     }
-    void faillad()
+    void failad()
     {
         gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page);
     }

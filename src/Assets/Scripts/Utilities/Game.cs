@@ -351,7 +351,7 @@ public class Game : MonoBehaviour
 		}
 	}
 	
-	public void SetGameTargetsss()
+	public void SetGameTarget()
 	{
 		if(GameController.Rank==1)
 		{
