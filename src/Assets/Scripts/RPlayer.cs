@@ -83,7 +83,7 @@ public class RPlayer : MonoBehaviour {
 		}
 	}
 	
-	public void PlayClip(int clipindex,ulong delayy) {
+	public void PlayClip(int clipindex,ulong delay) {
 		if(clipindex >= soundclips.Length){
 			Debug.Log("NOT ENOUGH CLIPS IN ARRAY..");
 			return;
@@ -91,10 +91,10 @@ public class RPlayer : MonoBehaviour {
 	if(!ismutesound)
 		{
 		SOUNDSOURCE.clip = soundclips[clipindex];
-		SOUNDSOURCE.Play(delayy) ;}
+		SOUNDSOURCE.Play(delay) ;}
 	}	
 	
-	public void PlaySource3Clip(int clipindex,ulong delayy) {
+	public void PlaySource3Clip(int clipindex,ulong delay) {
 		if(clipindex >= source3clips.Length){
 			Debug.Log("NOT ENOUGH CLIPS IN ARRAY..");
 			return;
@@ -102,10 +102,10 @@ public class RPlayer : MonoBehaviour {
 	  if(!ismutesound)
 		{
 		SOURCE3.clip = source3clips[clipindex];
-		SOURCE3.Play(delayy) ;}
+		SOURCE3.Play(delay) ;}
 	}	
 	
-	public void PlaySource4Clip(int clipindex,ulong delayy) {
+	public void PlaySource4Clip(int clipindex,ulong delay) {
 		if(clipindex >= source4clips.Length){
 			Debug.Log("NOT ENOUGH CLIPS IN ARRAY..");
 			return;
@@ -113,11 +113,11 @@ public class RPlayer : MonoBehaviour {
 						if(!ismutesound && !SOURCE4.isPlaying)
 						{
 								SOURCE4.clip = source4clips [clipindex];
-								SOURCE4.Play (delayy) ;
+								SOURCE4.Play (delay) ;
 						} 
 		
 	}	
-	public void PlaySource5Clip(int clipindex,ulong delayy) {
+	public void PlaySource5Clip(int clipindex,ulong delay) {
 		if(clipindex >= source5clips.Length){
 			Debug.Log("NOT ENOUGH CLIPS IN ARRAY..");
 			return;
@@ -125,6 +125,6 @@ public class RPlayer : MonoBehaviour {
 		if(!ismutesound)
 		{
 		SOURCE5.clip = source5clips[clipindex];
-		SOURCE5.Play(delayy) ;}
+		SOURCE5.Play(delay) ;}
 	}	
 }

@@ -80,9 +80,9 @@ public class MsgManager : MonoBehaviour {
         GameNavigation.obj.ShowLoose();
     }
 
-    public void gotMsg(string strr)
+    public void gotMsg(string msg)
     {
-        if (strr == "WON")
+        if (msg == "WON")
         {
             GameController.winstatus = "loose";
             Game.obj.SetToLoose();
@@ -90,13 +90,13 @@ public class MsgManager : MonoBehaviour {
             GameNavigation.obj.ShowPlayerLooseTick();
             GameController.pause = true;
         }
-        else if (strr == "LOOSE")
+        else if (msg == "LOOSE")
         {
             Game.obj.SetToWin();
         }
-        else if(strr.StartsWith("$$")){
+        else if(msg.StartsWith("$$")){
 
-            OpponentCountryCode = strr.Substring(2);
+            OpponentCountryCode = msg.Substring(2);
             
             if(!string.IsNullOrEmpty(OpponentCountryCode)){
                 Game.obj.Flags [1].material.mainTexture = CountryDetection.Instance.LoadFlag(OpponentCountryCode);
@@ -104,9 +104,9 @@ public class MsgManager : MonoBehaviour {
             
             GameNavigation.obj.HideConnectingMultiplayer();
             
-        }else if(strr.StartsWith("RANK")){
+        }else if(msg.StartsWith("RANK")){
             Debug.Log("opponent rank to parse");
-            GameController.opponentRanker = int.Parse(strr.Substring(5));
+            GameController.opponentRanker = int.Parse(msg.Substring(5));
 
             Debug.Log("opponent rank val : "+GameController.opponentRanker);
             if(OppController.obj){
@@ -116,10 +116,10 @@ public class MsgManager : MonoBehaviour {
             
 
         }else{
-            Game.firstcreatedcode = strr;
+            Game.firstcreatedcode = msg;
                 
             GameNavigation.obj.HideConnectingMultiplayer();
-            Game.obj.UpdateMultiBoard(strr);
+            Game.obj.UpdateMultiBoard(msg);
         }
     }
 

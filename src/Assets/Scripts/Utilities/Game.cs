@@ -284,16 +284,16 @@ public class Game : MonoBehaviour
 	{
 		Debug.Log("Updating Opponent board");
 		
-		string[] tempIcons = st.Split('_');
+		string[] cellTexts = st.Split('_');
 
-		int[] Cellss = new int[tempIcons.Length];
+		int[] cellValues = new int[cellTexts.Length];
 		
-		for(int i=0;i<tempIcons.Length-1;i++)
+		for(int i=0;i<cellTexts.Length-1;i++)
 		{
-			Cellss[i] = int.Parse(tempIcons[i]);
+			cellValues[i] = int.Parse(cellTexts[i]);
 		}
 
-		OppController.obj.UpdateCells(Cellss);
+		OppController.obj.UpdateCells(cellValues);
 	}
 	
 	public string CreateSenderCode()
@@ -1273,9 +1273,9 @@ public class Game : MonoBehaviour
 	public void KI(int[,] _grid) 
 	{
 		
-		int[,] gridd = (int[,])_grid.Clone();
+		int[,] gridCopy = (int[,])_grid.Clone();
 		
-		int bD = bestDirection(gridd, (int)sliderDepth);
+		int bD = bestDirection(gridCopy, (int)sliderDepth);
 		
 		switch (bD) 
 		{
