@@ -22,20 +22,20 @@ public class ButtonClick : MonoBehaviour {
 	  if(name== "twitter")
 	               {
 			
-						gameConfigs.mee.shareTwitter("I am Playing 2048 Multiplayer Game.....http://share.example/2048/tw/");
+						gameConfigs.obj.shareTwitter("I am Playing 2048 Multiplayer Game.....http://share.example/2048/tw/");
 			
 	       }
 	  if(name== "whatsapp")
 	               {
 			
-						gameConfigs.mee.shareWhatsapp("I am Playing 2048 Multiplayer.......http://share.example/2048/wa/");
+						gameConfigs.obj.shareWhatsapp("I am Playing 2048 Multiplayer.......http://share.example/2048/wa/");
 			
 	       }
 	  
 	  if(name== "fbmessenger")
 	  {
 		  
-		  		gameConfigs.mee.shareFBMessenger("I am Playing 2048 Multiplayer.......http://share.example/2048/fm/");
+		  		gameConfigs.obj.shareFBMessenger("I am Playing 2048 Multiplayer.......http://share.example/2048/fm/");
 	  }
 	  
 	  
@@ -194,7 +194,7 @@ public class ButtonClick : MonoBehaviour {
 	  if(name== "quickmatch")
 	               {
 			
-			GPGMultiplayerUI.mee.StartQuickMatch();
+			GPGMultiplayerUI.obj.StartQuickMatch();
 			Application.LoadLevel ("MultiPlayer");
 			
 	               }
@@ -202,14 +202,14 @@ public class ButtonClick : MonoBehaviour {
 	  if(name== "playwithfriend")
 	               {
 			
-			GPGMultiplayerUI.mee.ShowPlayerSelector();
+			GPGMultiplayerUI.obj.ShowPlayerSelector();
 			
 	               }
 	  
 	  if(name== "invitations")
 	               {
 			
-			GPGMultiplayerUI.mee.ShowInvitationInBox();
+			GPGMultiplayerUI.obj.ShowInvitationInBox();
 			
 	               }
 	  

@@ -6,8 +6,8 @@ public class Menu1 : MonoBehaviour {
 	
 	void Start () 
 	{
-		if (gameConfigs.mee)
-		   gameConfigs.mee.runActions(gameConfigs.MENU_page);
+		if (gameConfigs.obj)
+		   gameConfigs.obj.runActions(gameConfigs.MENU_page);
 
 
 		print ("this");
@@ -27,21 +27,21 @@ public class Menu1 : MonoBehaviour {
 		if (GUI.Button(new Rect(200, 600, 200,100), "Whatsapp"))
 						{
 			
-			gameConfigs.mee.shareWhatsapp ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/wa/");
+			gameConfigs.obj.shareWhatsapp ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/wa/");
 			
 		}
 
 		if (GUI.Button(new Rect(10,600, 150,100), "Twitter"))
 						{
 			
-			gameConfigs.mee.shareTwitter ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/tw/");
+			gameConfigs.obj.shareTwitter ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/tw/");
 			
 		}
 
 		if (GUI.Button(new Rect(10,700, 150,100), "FB Messenger"))
 						{
 			
-			gameConfigs.mee.shareFBMessenger ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/fm/");
+			gameConfigs.obj.shareFBMessenger ("I am Playing 2048 Multiplayer, Try Here http://share.example/2048/fm/");
 			
 		}
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class gameConfigs : MonoBehaviour {
 
-	public static gameConfigs mee;
+	public static gameConfigs obj;
 
 	public const string MENU_page = "MENU";
 	public const string INGAME_page = "INGAME";
@@ -14,7 +14,7 @@ public class gameConfigs : MonoBehaviour {
 	public static string NoAdsDone = "NoAdsDone";
 
 	void Awake () {
-		mee = this;
+		obj = this;
 		DontDestroyOnLoad(gameObject);
 	}
 

@@ -17,14 +17,14 @@ public class MenuController : MonoBehaviour {
 	bool onTimeclick;
 
 	void callingad(){
-		gameConfigs.mee.runActions (gameConfigs.MENU_page);
-		gameConfigs.mee.runActions (gameConfigs.INGAME_page);
+		gameConfigs.obj.runActions (gameConfigs.MENU_page);
+		gameConfigs.obj.runActions (gameConfigs.INGAME_page);
 
 	}
 
 
 	void callingadlc(){
-		gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page);
+		gameConfigs.obj.runActions(gameConfigs.LEVELCOMPLETE_page);
 	}
 
 	void Awake () {

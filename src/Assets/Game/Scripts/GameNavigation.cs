@@ -140,7 +140,7 @@ public class GameNavigation : MonoBehaviour {
     }
     void failad()
     {
-        gameConfigs.mee.runActions(gameConfigs.LEVELFAIL_page);
+        gameConfigs.obj.runActions(gameConfigs.LEVELFAIL_page);
     }
     public void ShowWin() {
         HideAll();
@@ -158,7 +158,7 @@ public class GameNavigation : MonoBehaviour {
     }
     void callingad()
     {
-        gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page);
+        gameConfigs.obj.runActions(gameConfigs.LEVELCOMPLETE_page);
     }
     public void ShowConnectingMultiplayer() {
         HideAll();

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class GPGMultiplayerUI : MonoBehaviour {
 
-	public static GPGMultiplayerUI mee;
+	public static GPGMultiplayerUI obj;
 
 	void Awake () {
-		mee = this;
+		obj = this;
 		DontDestroyOnLoad(gameObject);
 	}
 

@@ -39,7 +39,7 @@ public class MsgManager : MonoBehaviour {
 
         Game.obj.CreateSenderCode();
 
-        GPGMultiplayerUI.mee.SendInMessage("$$"+CountryDetection.Instance.countryCode);
+        GPGMultiplayerUI.obj.SendInMessage("$$"+CountryDetection.Instance.countryCode);
 
         // send rank int
 

@@ -157,9 +157,9 @@ public class Game : MonoBehaviour
 
 			if(GameController.firsthelp==true)
 			{
-				if(gameConfigs.mee)
+				if(gameConfigs.obj)
 				{
-					gameConfigs.mee.runActions(gameConfigs.LEVELCOMPLETE_page);
+					gameConfigs.obj.runActions(gameConfigs.LEVELCOMPLETE_page);
 				}
 
 				HelpController.obj.ShowHelp();
@@ -264,7 +264,7 @@ public class Game : MonoBehaviour
 		gameState = GameStates.loaded;
 		UIUpdater.obj.UpdateBestScore(best);
 		
-		gameConfigs.mee.runActions(gameConfigs.INGAME_page);
+		gameConfigs.obj.runActions(gameConfigs.INGAME_page);
 	}
 
 	public void SetToLoose()
@@ -310,7 +310,7 @@ public class Game : MonoBehaviour
 			}
 		}
 		
-		GPGMultiplayerUI.mee.SendInMessage(tempst);
+		GPGMultiplayerUI.obj.SendInMessage(tempst);
 
 		return tempst;
 	}
@@ -323,7 +323,7 @@ public class Game : MonoBehaviour
 		
 		tempst = "RANK_"+GameController.GetSavedRank().ToString();
 		
-		GPGMultiplayerUI.mee.SendInMessage(tempst);
+		GPGMultiplayerUI.obj.SendInMessage(tempst);
 	}
 	//---------------------------------------------------------------------------->>
 	
@@ -483,7 +483,7 @@ public class Game : MonoBehaviour
 			{
 				gameState = GameStates.win;
 				
-				GPGMultiplayerUI.mee.SendInMessage("WON");
+				GPGMultiplayerUI.obj.SendInMessage("WON");
 			}
 			
 			else 
@@ -611,7 +611,7 @@ public class Game : MonoBehaviour
 			{
 				if(gameMode==GameMode.MultiPlayer)
 				{
-					GPGMultiplayerUI.mee.SendInMessage("LOOSE");
+					GPGMultiplayerUI.obj.SendInMessage("LOOSE");
 				}
 				
 				Invoke("gameover",1);
