@@ -113,40 +113,40 @@ public Material m_512;
 	public void UpdateCells(int[] arr){
 		for (int i = 0; i < tiles.Length; i++) {
 			if(arr[i]==0){
-				((GameObject)tiles[i]).renderer.material=m_none;
+				tiles[i].renderer.material=m_none;
 			}
 			if(arr[i]==2){
-				((GameObject)tiles[i]).renderer.material=m_2;
+				tiles[i].renderer.material=m_2;
 			}
 			if(arr[i]==4){
-				((GameObject)tiles[i]).renderer.material=m_4;
+				tiles[i].renderer.material=m_4;
 			}
 			if(arr[i]==8){
-				((GameObject)tiles[i]).renderer.material=m_8;
+				tiles[i].renderer.material=m_8;
 			}
 			if(arr[i]==16){
-				((GameObject)tiles[i]).renderer.material=m_16;
+				tiles[i].renderer.material=m_16;
 			}
 			if(arr[i]==32){
-				((GameObject)tiles[i]).renderer.material=m_32;
+				tiles[i].renderer.material=m_32;
 			}
 			if(arr[i]==64){
-				((GameObject)tiles[i]).renderer.material=m_64;
+				tiles[i].renderer.material=m_64;
 			}
 			if(arr[i]==128){
-				((GameObject)tiles[i]).renderer.material=m_128;
+				tiles[i].renderer.material=m_128;
 			}
 			if(arr[i]==256){
-				((GameObject)tiles[i]).renderer.material=m_256;
+				tiles[i].renderer.material=m_256;
 			}
 			if(arr[i]==512){
-				((GameObject)tiles[i]).renderer.material=m_512;
+				tiles[i].renderer.material=m_512;
 			}
 			if(arr[i]==1024){
-				((GameObject)tiles[i]).renderer.material=m_1024;
+				tiles[i].renderer.material=m_1024;
 			}
 			if(arr[i]==2048){
-				((GameObject)tiles[i]).renderer.material=m_2048;
+				tiles[i].renderer.material=m_2048;
 			}
 		}
 	}

@@ -67,12 +67,12 @@ public class RPlayer : MonoBehaviour {
 		{
 			MUSICSOURCE.clip = bg_music_clip;
 			MUSICSOURCE.loop = sloop;
-			((AudioSource)MUSICSOURCE).audio.Play ();
+			MUSICSOURCE.audio.Play ();
 		}	else
 		{
 			MUSICSOURCE.clip = bg_music_clip2;
 			MUSICSOURCE.loop = sloop;
-			((AudioSource)MUSICSOURCE).audio.Play ();
+			MUSICSOURCE.audio.Play ();
 		}
 		}
 	}

@@ -10,7 +10,7 @@ public class Tile : MonoBehaviour
     public void setValue( int _value )    // A method to update tile value
     {
         value = _value;
-        power = (int)( Mathf.Log10( (float)_value ) / Mathf.Log10( 2 ) );    // Compute the power
+        power = (int)( Mathf.Log10( _value ) / Mathf.Log10( 2 ) );    // Compute the power
         this.gameObject.renderer.material = (Material)Resources.Load( "Materials/" + _value, typeof( Material ) );  // Find the according material in Assets/Resources/Materials and update the material
     }
 
