@@ -214,7 +214,7 @@ public class Game : MonoBehaviour
 		
 		// create the actual tiles for the grid
 		
-		cells = new GameObject[16];
+		cells = new GameObject[SIZE * SIZE];
 		int c = 0;
 		
 		for(int y = 0; y < SIZE; y++)
@@ -224,8 +224,7 @@ public class Game : MonoBehaviour
 				grid[x,y] = 0;
 				cells[c] = (GameObject)GameObject.Instantiate(cell, new Vector3(horizontalSpacing + (tileSize + spacing) * x, verticalSpacing - (tileSize + spacing) * y, -0.1f), Quaternion.identity);
 				
-				GameObject cel = cells[c];
-				cel.name = cel.name + x + "_" + y;
+				cells[c].name = cells[c].name + x + "_" + y;
 				
 				c++;
 			}
@@ -236,7 +235,7 @@ public class Game : MonoBehaviour
 
 		sliderDepth = 1;
 		
-		rotMatrix  = new Vector2[4,4,4];
+		rotMatrix  = new Vector2[4,SIZE,SIZE];
 		
 		for (int i =0 ; i<SIZE ;i++)
 		{
@@ -317,13 +316,9 @@ public class Game : MonoBehaviour
 	
 	public void SendRank()
 	{
-		string tempst = string.Empty;
-		
 		GameController.GetRank();
 		
-		tempst = "RANK_"+GameController.GetSavedRank().ToString();
-		
-		GPGMultiplayerUI.obj.SendInMessage(tempst);
+		GPGMultiplayerUI.obj.SendInMessage("RANK_"+GameController.GetSavedRank());
 	}
 	//---------------------------------------------------------------------------->>
 	
@@ -1273,9 +1268,7 @@ public class Game : MonoBehaviour
 	public void KI(int[,] _grid) 
 	{
 		
-		int[,] gridCopy = (int[,])_grid.Clone();
-		
-		int bD = bestDirection(gridCopy, (int)sliderDepth);
+		int bD = bestDirection((int[,])_grid.Clone(), (int)sliderDepth);
 		
 		switch (bD) 
 		{
